@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ShopUtilityScript : MonoBehaviour
+{
+	public int shownBoosters;
+	
+	public virtual void update_booster()
+	{
+		shownBoosters = PlayerPrefs.GetInt("booster");
+	}
+}
