@@ -54,7 +54,7 @@ public class Scene
 		front = Add<PlayerFrontColliderScript>("PlayerFrontCollider");
 		head = Add<headCollision>("Head");
 		booster = Add<booster>("Booster");
-		var boosterSound = booster.gameObject.AddComponent<AudioSource>();
+		booster.gameObject.AddComponent<AudioSource>();
 		booster.boostaudio = Clip("boost", 2);
 		booster.after_boost = Clip("after_boost", 2);
 		booster.hornclip = Clip("horn", 0.5f);

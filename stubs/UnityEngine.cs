@@ -108,12 +108,12 @@ namespace UnityEngine
 			{
 				var scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 				foreach (var s in scripts.Where(s => !s.started))
-					s.GetType().GetMethod("Start")?.Invoke(s, null);
-				foreach (var s in scripts)
 				{
 					s.started = true;
-					s.GetType().GetMethod("Update")?.Invoke(s, null);
+					s.GetType().GetMethod("Start")?.Invoke(s, null);
 				}
+				foreach (var s in scripts)
+					s.GetType().GetMethod("Update")?.Invoke(s, null);
 				foreach (var w in waiting.Where(w => w.at <= time).ToList())
 				{
 					waiting.Remove(w);
