@@ -8,7 +8,7 @@ public class booster : MonoBehaviour
 {
 	private ControllerScript hControllerScript;
 	
-	private float temp;
+	private float speedBeforeBoost;
 	
 	private Animation aPlayer;
 	
@@ -47,7 +47,7 @@ public class booster : MonoBehaviour
 		{
 			already = true;
 			// Speed before the boost, restored when the boost ends.
-			temp = hControllerScript.getCurrentWalkSpeed();
+			speedBeforeBoost = hControllerScript.getCurrentWalkSpeed();
 			
 			
 			audiosource.clip = boostaudio;
@@ -93,7 +93,7 @@ public class booster : MonoBehaviour
 			audiosource.Play();
 		}
 		
-		hControllerScript.alterCurrentWalkSpeed(temp);
+		hControllerScript.alterCurrentWalkSpeed(speedBeforeBoost);
 
 		aPlayer.GetComponent<Animation>().Play("after_boost");
 		
