@@ -81,7 +81,7 @@ public class booster : MonoBehaviour
 		
 		// Level scales the boost: level 3 gives 15 s, and level 0 gives the same 5 s as level 1.
 		if(PlayerPrefs.GetInt("boosterLevel") != 0)
-		yield return new WaitForSeconds((float)(5 * PlayerPrefs.GetInt("boosterLevel")));
+		yield return new WaitForSeconds(5 * PlayerPrefs.GetInt("boosterLevel"));
 		else
 		yield return new WaitForSeconds(5f);
 		

@@ -8,6 +8,6 @@ public class play_loading_music : MonoBehaviour
 		
 		// A setting_music value of 1 pauses the loading music; other values leave it playing.
 		if( PlayerPrefs.GetInt("setting_music") == 1)
-		(GetComponent("AudioSource") as AudioSource).Pause();
+		GetComponent<AudioSource>().Pause();
 	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(string type) => gameObject.components.Find(c => c.GetType().Name == type);
-		public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
 	}
 
 	public class MonoBehaviour : Component
