@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't run here, and for Boo.Lang, which NuGet does not serve:
+// Stand-in for the Unity engine, which can't run here:
 // the members that the scripts call, and the engine's own part (a new scene, time, frames, coroutines).
 using System;
 using System.Collections;
@@ -41,8 +41,6 @@ namespace UnityEngine
 	{
 		public static Quaternion Euler(float x, float y, float z) => new Quaternion(new Vector3(x, y, z));
 	}
-
-	public static class Random { }
 
 	public static class PlayerPrefs
 	{
@@ -121,5 +119,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-namespace Boo.Lang { }
